@@ -13,12 +13,6 @@ using NordaVan;
 namespace CPNStateTool
 {
 	/// <summary>
-	/// Supplies a fresh net stream for refresh when the origin is Stream. If no generator is set,
-	/// refresh recomputes without reloading.
-	/// </summary>
-	public delegate System.IO.Stream StreamCallerDelegate();
-
-	/// <summary>
 	/// Description of MainForm.
 	/// </summary>
 	public partial class MainForm : Form

@@ -70,7 +70,7 @@ namespace CPNStateTool
                 // Every place is emptied first, so each start state holds only the token placed on
                 // the input place below.
                 p.SmazZnacky();
-                if (p.Druh == DruhyMist.vstupni)
+                if (p.Druh == DruhMista.vstupni)
                     inputPlace = p;
             }
 
@@ -326,7 +326,7 @@ namespace CPNStateTool
                                             else
                                                 redundant = true;
                                             break;
-                                        case DruhyHrany.podminkovy:
+                                        case DruhyHrany.rozhodovaci:
                                             // This occurs when the transition has more prechozi hrany (definitely 1)
                                             // that access variable x and source token of p denotes their name
                                             if (inArcs[0].Var.Equals(outArcs[i].Prom))
@@ -492,7 +492,7 @@ namespace CPNStateTool
                                             output.Add(varAndToken);
                                             // if the prechozi hrana inputs from the source place necessary
                                             // for the following conditional arc
-                                            if (pr.Druh == DruhyHrany.podminkovy)
+                                            if (pr.Druh == DruhPrechodu.rozhodovaci)
                                                 dyn = varAndToken;
                                         }
                                     }
@@ -516,7 +516,7 @@ namespace CPNStateTool
                                                 if (!output.Contains(change))
                                                     output.Add(change);
                                             }
-                                            else if (outArcs[i].Druh == DruhyHrany.podminkovy)
+                                            else if (outArcs[i].Druh == DruhyHrany.rozhodovaci)
                                             {
                                                 Pair<string, string> change = null;
 
@@ -566,7 +566,7 @@ namespace CPNStateTool
 
                                     // in any case make a StateChangeInfo object and add it to the despite-repeating state collection
                                     IStateChangeInfo stateChange = stateFactory.MakeStatechangeInfo(currentState, nextStateInfo, pr.Nazev, output,
-                                        makesChange ? (makesChangeAssured ? PrefixChangeInfo.changedOtherBind : PrefixChangeInfo.changed) : PrefixChangeInfo.unchanged);
+                                        makesChange ? (makesChangeAssured ? PrefixChangeInfo.added : PrefixChangeInfo.replaced) : PrefixChangeInfo.Unchanged);
 
                                     // Every firing is recorded, even when it leads to a known
                                     // state, so repeated edges and cycles show up as links.

@@ -623,10 +623,10 @@ namespace CPNStateTool
             }
 
             //must be in the original reflecting grab sizes
-            int bX = drawBounds.Left - (int)Math.Round(this.maxGrabSize.Width * zoomFactor) - offsetX;
-            int bY = drawBounds.Top - (int)Math.Round(this.maxGrabSize.Height * zoomFactor) - offsetY;
-            int eX = drawBounds.Left + (int)Math.Round(drawBounds.Width / zoomFactor) - offsetX;
-            int eY = drawBounds.Top + (int)Math.Round(drawBounds.Height / zoomFactor) - offsetY;
+            int bX = (int)Math.Floor(drawBounds.Left / zoomFactor) - this.maxGrabSize.Width - offsetX;
+            int bY = (int)Math.Floor(drawBounds.Top / zoomFactor) - this.maxGrabSize.Height - offsetY;
+            int eX = (int)Math.Ceiling(drawBounds.Right / zoomFactor) - offsetX;
+            int eY = (int)Math.Ceiling(drawBounds.Bottom / zoomFactor) - offsetY;
 
 
             IList<IMovable> vectors = graphical.GetValuesIn(bX, bY, eX, eY);

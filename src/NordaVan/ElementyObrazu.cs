@@ -4,9 +4,6 @@ using NordaVan.ADS;
 
 namespace NordaVan
 {
-    public delegate void NoveOznaceniEventHandler(object sender, EventArgs e);
-    public delegate void ZadneOznaceniEventHandler(object sender, EventArgs e);
-
     /// <summary>
     /// Holds the diagram elements in drawing order, a separate list of guides, and the one selected
     /// element.

@@ -4,9 +4,6 @@ using System.Linq;
 
 namespace NordaVan
 {
-    public delegate void ZmenaStavuSiteEventHandler(object sender, EventArgs e);
-    public delegate void UkonceniEvoluceEventHandler(object sender, EventArgs e);
-
     /// <summary>
     /// Trida umoznujici ROZNE druhy simulace pro OBVETOR-CPN.
     /// </summary>

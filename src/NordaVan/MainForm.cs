@@ -203,15 +203,14 @@ namespace NordaVan
                         NactiTextPoznamku(textPoznamka);
                     }
                     XmlNode sheet = xmldoc.SelectSingleNode("workspaceElements/cpnet/binders/cpnbinder/sheets/cpnsheet");
-                    // Parsing relies on the current culture using ',' as its decimal separator,
-                    // which is why '.' from the file is swapped for ','. Under a culture whose
-                    // separator is '.', the swapped text is read differently.
-                    float mystZoom = float.Parse(sheet.Attributes["zoom"].Value.Replace('.', ','));
+                    // Ukladani writes these numbers with '.' as the decimal separator, so they are
+                    // read in the invariant culture, whatever the machine's own culture is.
+                    float mystZoom = float.Parse(sheet.Attributes["zoom"].Value, System.Globalization.CultureInfo.InvariantCulture);
                     // The file stores the pan already multiplied by zoom, so dividing by it gives
                     // the view centre in unscaled units. For example, panx "200.0" with zoom "2.0"
                     // gives 100.
-                    float mystX = (float.Parse(sheet.Attributes["panx"].Value.Replace('.', ',')) / mystZoom);
-                    float mystY = (float.Parse(sheet.Attributes["pany"].Value.Replace('.', ',')) / mystZoom);
+                    float mystX = (float.Parse(sheet.Attributes["panx"].Value, System.Globalization.CultureInfo.InvariantCulture) / mystZoom);
+                    float mystY = (float.Parse(sheet.Attributes["pany"].Value, System.Globalization.CultureInfo.InvariantCulture) / mystZoom);
                     // The centre is set first, at zoom 1 (the value Inicializace left), and
                     // NastavZoom then keeps that centre while changing the scale. Swapping these
                     // two calls would place the centre using the loaded zoom instead.
@@ -2130,9 +2129,9 @@ namespace NordaVan
                         NactiTextPoznamku(textPoznamka);
                     }
                     XmlNode sheet = xmldoc.SelectSingleNode("workspaceElements/cpnet/binders/cpnbinder/sheets/cpnsheet");
-                    float mystZoom = float.Parse(sheet.Attributes["zoom"].Value.Replace('.', ','));
-                    float mystX = (float.Parse(sheet.Attributes["panx"].Value.Replace('.', ',')) / mystZoom);
-                    float mystY = (float.Parse(sheet.Attributes["pany"].Value.Replace('.', ',')) / mystZoom);
+                    float mystZoom = float.Parse(sheet.Attributes["zoom"].Value, System.Globalization.CultureInfo.InvariantCulture);
+                    float mystX = (float.Parse(sheet.Attributes["panx"].Value, System.Globalization.CultureInfo.InvariantCulture) / mystZoom);
+                    float mystY = (float.Parse(sheet.Attributes["pany"].Value, System.Globalization.CultureInfo.InvariantCulture) / mystZoom);
                     NastavStredPlatna(mystX, mystY);
                     NastavZoom(mystZoom);
                     int idMP = 1;

@@ -3,6 +3,14 @@ using System.Linq;
 namespace Structures
 {
     /// <summary>
+    /// A saved position in a binary tree, got from savePosition.
+    /// </summary>
+    /// <typeparam name="T">type of items in the tree</typeparam>
+    public interface IBinTreePointer<T>
+    {
+    }
+
+    /// <summary>
     /// Interface for handling binary trees.
     /// </summary>
     /// <typeparam name="T">type of items in the tree</typeparam>

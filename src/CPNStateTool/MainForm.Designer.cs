@@ -31,6 +31,7 @@ namespace CPNStateTool
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MainForm));
 			this.menuMain = new System.Windows.Forms.MenuStrip();
 			this.fileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.openNetToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.OpenStateSpaceToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
 			this.toolStripSeparator = new System.Windows.Forms.ToolStripSeparator();
@@ -110,6 +111,7 @@ namespace CPNStateTool
 			// fileToolStripMenuItem
 			// 
 			this.fileToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+									this.openNetToolStripMenuItem,
 									this.OpenStateSpaceToolStripMenuItem,
 									this.toolStripMenuItem1,
 									this.toolStripSeparator,
@@ -121,6 +123,13 @@ namespace CPNStateTool
 			this.fileToolStripMenuItem.Name = "fileToolStripMenuItem";
 			this.fileToolStripMenuItem.Size = new System.Drawing.Size(57, 20);
 			this.fileToolStripMenuItem.Text = "&Soubor";
+			// 
+			// openNetToolStripMenuItem
+			// 
+			this.openNetToolStripMenuItem.Name = "openNetToolStripMenuItem";
+			this.openNetToolStripMenuItem.Size = new System.Drawing.Size(261, 22);
+			this.openNetToolStripMenuItem.Text = "Otevřít síť…";
+			this.openNetToolStripMenuItem.Click += new System.EventHandler(this.loadNet_Click);
 			// 
 			// OpenStateSpaceToolStripMenuItem
 			// 
@@ -651,6 +660,7 @@ namespace CPNStateTool
 		private System.Windows.Forms.ToolStripSeparator toolStripSeparator3;
 		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem1;
 		private System.Windows.Forms.ToolStripMenuItem OpenStateSpaceToolStripMenuItem;
+		private System.Windows.Forms.ToolStripMenuItem openNetToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem obnovitToolStripMenuItem;
 		private System.Windows.Forms.ToolStripButton tlRefresh;
 		private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;

@@ -414,8 +414,9 @@ namespace CPNStateTool
 				return;
 			}
 			
-			// ukonči hlídání přerušení
-			cancellation.Abort();
+			// ukonči hlídání přerušení: dialog zavře jeho vlastní vlákno
+			d.BeginInvoke(new MethodInvoker(delegate { d.DialogResult = DialogResult.OK; }));
+			cancellation.Join();
 			
 			// nastav nové jméno po úspěšném přeložení
 			if(c.IsComputed())

@@ -41,6 +41,23 @@ namespace CPNStateTool
         /// <returns>Result of massive states space computation</returns>
         public IList<IStateInfo> Compute(IStateFactory stateFactory)
         {
+            // keeping the information about current situation, so the program can
+            // return to it after the end of the massive states space computation,
+            // on every way out of it, also when the computing thread is aborted
+            IState actualState = stateSnapshot(stateFactory);
+            try
+            {
+                return computeStates(stateFactory);
+            }
+            finally
+            {
+                // return the net in the same state in which it was when the live simulation was running in the editor
+                setState(actualState);
+            }
+        }
+
+        private IList<IStateInfo> computeStates(IStateFactory stateFactory)
+        {
             // we are (re)filling the 'levelContents'
             levelContents = new List<int>();
             
@@ -53,9 +70,6 @@ namespace CPNStateTool
             Queue<IStateInfo> checkNext = new Queue<IStateInfo>();
 
             IStateInfo currentState;
-            // keeping the information about current situation, so the program can
-            // return to it after the end of the massive states space computation
-            IState actualState = stateSnapshot(stateFactory);
 
             // find the beginning of the net (place of type input)
             IMisto inputPlace = null;
@@ -640,9 +654,6 @@ namespace CPNStateTool
                     containingLevel = stateCount - 1;
                 }
             }
-
-            // return the net in the same state in which it was when the live simulation was running in the editor
-            setState(actualState);
 
             // the outputted collection of IStateInfo objects is made from the held dictionary of allStates;
             // this sorts it regarding the GraphNumbers of their associated states

@@ -1206,7 +1206,6 @@ namespace NordaVan
         /// <param name="hodnoty">Seznam vstupnich a vystupnich hodnot.</param>
         private bool ProvedRozhodovaciHranuTtoP(IHrana hrana, string vstupniHodnota, Dictionary<string, string> hodnoty)
         {
-            IMisto vstupniMisto = (IMisto)hrana.VychoziVrchol;
             IMisto misto = (IMisto)hrana.CilovyVrchol;
 
             string potomJinak = VyhodnotRozhodovaciHranu(vstupniHodnota, hrana);

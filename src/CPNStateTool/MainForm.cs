@@ -1393,6 +1393,14 @@ namespace CPNStateTool
 			using(SettingsDialog options = new SettingsDialog())
 				if(options.ShowDialog() == DialogResult.OK)
 			{
+				// hrany mezi stavy podle nových rozměrů stavů
+				if(c.IsComputed())
+				{
+					foreach(IStateChangeInfo change in c.GetStateChanges())
+					{
+						change.ComputeGeometry();
+					}
+				}
 				canvasPanel.Invalidate();
 			}
 		}

@@ -859,6 +859,11 @@ namespace CPNStateTool
 			
 			// vyplň ořez
 			Image bmp = new Bitmap(20 + x2 - x1, 20 + y2 - y1, PixelFormat.Format24bppRgb);
+			// rozlišení obrazovky, které bitmapa dostane ve Windows; libgdiplus jí nechá 0 a tisk (OnPrint) jím dělí
+			using(Graphics screen = canvasPanel.CreateGraphics())
+			{
+				((Bitmap)bmp).SetResolution(screen.DpiX, screen.DpiY);
+			}
 			using(Graphics g = Graphics.FromImage(bmp))
 			{
 				g.FillRectangle(Brushes.White, 0, 0, bmp.Size.Width + 1, bmp.Size.Height + 1);

@@ -20,6 +20,12 @@ namespace NorteNix.Tests
 
         static void Start()
         {
+            // the state-space window keeps view.config under the user's data folder: a fresh one
+            // for the tests
+            string data = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "NorteNixTests", "data");
+            if (System.IO.Directory.Exists(data))
+                System.IO.Directory.Delete(data, true);
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", data);
             // Not a static constructor: the UI thread sets the field, which a running static
             // constructor would block.
             var ready = new ManualResetEvent(false);

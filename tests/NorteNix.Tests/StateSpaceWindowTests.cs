@@ -1,0 +1,168 @@
+using System;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using CPNStateTool;
+using Xunit;
+
+namespace NorteNix.Tests
+{
+    /// <summary>Jobs 14 to 17: the state-space window's menus, canvas and list.</summary>
+    public class StateSpaceWindowTests
+    {
+        static T Get<T>(object form, string name)
+        {
+            return (T)Ui.Get(form, name);
+        }
+
+        static void Canvas(CPNStateTool.MainForm window, string handler, MouseButtons button, Point p)
+        {
+            Ui.Call(window, handler, Get<Control>(window, "canvasPanel"), new MouseEventArgs(button, 1, p.X, p.Y, 0));
+        }
+
+        static Point Inside(IMovable item)
+        {
+            return new Point(item.Pos.X + 3, item.Pos.Y + 3);
+        }
+
+        /// <summary>Runs a test on the state space of the test net, as the editor opens it.</summary>
+        static void WithWindow(Action<CPNStateTool.MainForm, IControl> test)
+        {
+            Ui.Run(() =>
+            {
+                var editor = Nets.Editor(Nets.Decision);
+                var window = StateSpaceTests.Open(editor);
+                try { test(window, StateSpaceTests.Control(window)); }
+                finally { Nets.Close(editor); }
+            });
+        }
+
+        [Fact]
+        public void FileMenu()
+        {
+            string space = Nets.Temp("prostor.stsp");
+            WithWindow((window, c) =>
+            {
+                Ui.WithDialogs(() => Get<ToolStripMenuItem>(window, "toolStripMenuItem1").PerformClick(), Ui.FileName(space));
+                Assert.True(File.Exists(space));
+
+                // Otevřít síť… computes the state space of a net file; Přepočítat computes it again
+                Ui.WithDialogs(() => Get<ToolStripMenuItem>(window, "openNetToolStripMenuItem").PerformClick(), Ui.FileName(Nets.Decision));
+                Assert.Equal("Stavový prostor - " + Nets.Decision, window.Text);
+                IStateInfo first = c.GetStates()[0];
+                Get<ToolStripMenuItem>(window, "obnovitToolStripMenuItem").PerformClick();
+                Assert.NotSame(first, c.GetStates()[0]);
+                Assert.Equal(4, c.GetStates().Count);
+
+                Ui.WithDialogs(() => Get<ToolStripMenuItem>(window, "OpenStateSpaceToolStripMenuItem").PerformClick(), Ui.FileName(space));
+                Assert.Equal(4, Get<CheckedListBox>(window, "stateListListBox").Items.Count);
+                Assert.Equal(3, c.GetStateChanges().Count);
+
+                // Vytisknout prints the state space on as many pages as it needs
+                int pages = 0;
+                Get<PrintDocument>(window, "doc").PrintPage += (s, e) => pages++;
+                Ui.WithDialogs(() => Get<ToolStripMenuItem>(window, "vytisknoutToolStripMenuItem").PerformClick(),
+                    f => f.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick());
+                Assert.True(pages >= 1);
+
+                Get<ToolStripMenuItem>(window, "exitToolStripMenuItem").PerformClick();
+                Assert.False(window.Visible);
+            });
+        }
+
+        [Fact]
+        public void ViewMenu()
+        {
+            string png = Nets.Temp("prostor.png");
+            WithWindow((window, c) =>
+            {
+                IStateInfo state = c.GetStates()[0];
+                Point from = state.Pos;
+                Canvas(window, "canvasDown", MouseButtons.Left, Inside(state));
+                Canvas(window, "canvasDrag", MouseButtons.Left, Inside(state) + new Size(20, 0));
+                Canvas(window, "canvasUp", MouseButtons.Left, Inside(state) + new Size(40, 0));
+                Assert.Equal(from + new Size(40, 0), state.Pos);
+
+                Get<ToolStripMenuItem>(window, "undoToolStripMenuItem").PerformClick();
+                Assert.Equal(from, c.GetStates()[0].Pos);
+                Get<ToolStripButton>(window, "tlRedo").PerformClick();
+                Assert.Equal(from + new Size(40, 0), c.GetStates()[0].Pos);
+
+                Get<ToolStripMenuItem>(window, "priblizitToolStripMenuItem").PerformClick();
+                Assert.Equal(2.0, Get<double>(window, "zoomFactor"));
+                Get<ToolStripMenuItem>(window, "oddalitToolStripMenuItem").PerformClick();
+                Get<ToolStripMenuItem>(window, "oddalitToolStripMenuItem").PerformClick();
+                Assert.Equal(0.5, Get<double>(window, "zoomFactor"));
+                Get<ToolStripMenuItem>(window, "zobrazení11ToolStripMenuItem").PerformClick();
+                Assert.Equal(1.0, Get<double>(window, "zoomFactor"));
+
+                Ui.WithDialogs(() => Get<ToolStripMenuItem>(window, "exportDoPNGToolStripMenuItem").PerformClick(), Ui.FileName(png));
+                using (var image = Image.FromFile(png))
+                    Assert.True(image.Width > state.GrabSize.Width && image.Height > 2 * state.GrabSize.Height);
+            });
+        }
+
+        [Fact]
+        public void OptionsMenu()
+        {
+            string saved = Nets.Temp("report.txt"), fromView = Nets.Temp("report2.txt");
+            WithWindow((window, c) =>
+            {
+                Ui.WithDialogs(() => Get<ToolStripMenuItem>(window, "zobrazitReportToolStripMenuItem").PerformClick(), f =>
+                {
+                    Assert.Equal(c.GetReport(), Get<TextBox>(f, "textReportu").Text);
+                    Ui.WithDialogs(() => Get<Button>(f, "tlSaveReport").PerformClick(), Ui.FileName(fromView));
+                    Get<Button>(f, "tlClose").PerformClick();
+                });
+                Ui.WithDialogs(() => Get<ToolStripMenuItem>(window, "saveToolStripMenuItem").PerformClick(), Ui.FileName(saved));
+                Assert.Equal(c.GetReport(), File.ReadAllText(saved));
+                Assert.Equal(c.GetReport(), File.ReadAllText(fromView));
+            });
+        }
+
+        [Fact]
+        public void CanvasAndList()
+        {
+            WithWindow((window, c) =>
+            {
+                var list = Get<CheckedListBox>(window, "stateListListBox");
+                IStateInfo first = c.GetStates()[0], second = c.GetStates()[1], third = c.GetStates()[2];
+
+                // a click selects a state and its line in the list
+                Canvas(window, "canvasDown", MouseButtons.Left, Inside(second));
+                Canvas(window, "canvasUp", MouseButtons.Left, Inside(second));
+                Assert.True(second.Selected);
+                Assert.Equal(second.ListNumber, list.SelectedIndex);
+
+                // a rubber band from empty space selects what it covers
+                Point corner = new Point(Math.Max(first.Pos.X, second.Pos.X) + first.GrabSize.Width, first.Pos.Y + first.GrabSize.Height);
+                Canvas(window, "canvasDown", MouseButtons.Left, new Point(1, 1));
+                Canvas(window, "canvasDrag", MouseButtons.Left, corner);
+                Canvas(window, "canvasUp", MouseButtons.Left, corner);
+                Assert.True(first.Selected && second.Selected && !third.Selected);
+
+                // a click by a change's line shows its detail text
+                IStateChangeInfo change = third.GetNextStates()[0];
+                Point onLine = new Point(third.Pos.X + third.GrabSize.Width / 2, (third.Pos.Y + change.EndState.Pos.Y) / 2);
+                Assert.False(change.DetailText.Visible);
+                Canvas(window, "canvasDown", MouseButtons.Left, onLine);
+                Assert.True(change.DetailText.Visible);
+
+                // unchecking a state in the list hides it
+                list.SelectedIndex = third.ListNumber;
+                list.SetItemChecked(third.ListNumber, false);
+                Assert.False(third.Visible);
+
+                // the ruler moves everything right of its line
+                Get<ToolStripMenuItem>(window, "zobrazení11ToolStripMenuItem").PerformClick();
+                int x = third.Pos.X;
+                Ui.Call(window, "MoveHoriz_MouseDown", Get<Control>(window, "moveHoriz"), new MouseEventArgs(MouseButtons.Left, 1, 0, 5, 0));
+                Ui.Call(window, "MoveHoriz_MouseMove", Get<Control>(window, "moveHoriz"), new MouseEventArgs(MouseButtons.Left, 1, 50, 5, 0));
+                Ui.Call(window, "MoveHoriz_MouseUp", Get<Control>(window, "moveHoriz"), new MouseEventArgs(MouseButtons.Left, 1, 50, 5, 0));
+                Assert.Equal(x + 50, third.Pos.X);
+            });
+        }
+    }
+}

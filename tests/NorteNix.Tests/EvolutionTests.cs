@@ -69,5 +69,27 @@ namespace NorteNix.Tests
                 Nets.Close(editor);
             });
         }
+
+        [Fact]
+        public void DecisionElseBranchEmptyPutsNothingAndEndsEvolution()
+        {
+            Ui.Run(() =>
+            {
+                var editor = Nets.Editor(Nets.Decision);
+                // t1 puts red into p2 instead of k = green, so d2 takes its else branch
+                IHrana k = Nets.Transition(editor, "t1").VychoziHrany[0];
+                k.Val = null;
+                k.Col = "red";
+                ((ToolStripComboBox)Ui.Get(editor, "modComboBox")).SelectedIndex = 1;
+                Ui.Click(editor, "aPPMenuItem_Click");
+                ClickTransition(editor, "t1");
+                Assert.Equal("|red|", Markings(editor));
+                ClickTransition(editor, "d2");
+                Assert.Equal("||", Markings(editor));
+                Assert.False(((ToolStripButton)Ui.Get(editor, "autoProvedPrechodButton")).Enabled);
+                ((ToolStripComboBox)Ui.Get(editor, "modComboBox")).SelectedIndex = 0;
+                Nets.Close(editor);
+            });
+        }
     }
 }

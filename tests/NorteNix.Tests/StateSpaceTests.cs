@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -77,6 +78,42 @@ namespace NorteNix.Tests
                 for (int i = 0; i < 100 && EvolutionTests.Marking(editor, "p1") != "red"; i++)
                     Ui.Wait(20);
                 Assert.Equal("red||", EvolutionTests.Marking(editor, "p1") + "|" + EvolutionTests.Marking(editor, "p2") + "|" + EvolutionTests.Marking(editor, "p3"));
+                Nets.Close(editor);
+            });
+        }
+    
+        [Fact]
+        public void NetWithVerificationErrorsIsNotComputed()
+        {
+            Ui.Run(() =>
+            {
+                var editor = Nets.Editor(Nets.Decision);
+                Ui.Click(editor, "vlozMistoButton_Click");
+                EditorCanvasTests.Mouse(editor, "Platno_MouseDown", MouseButtons.Left, 100, 400);
+                CPNStateTool.MainForm window = null;
+                Ui.WithDialogs(() => window = Open(editor), Ui.Answer(DialogResult.OK));
+                Assert.False(Control(window).IsComputed());
+                Nets.Close(editor);
+            });
+        }
+
+        [Fact]
+        public void ZoomedRepaintDrawsEveryStateOfTheUncoveredArea()
+        {
+            Ui.Run(() =>
+            {
+                var editor = Nets.Editor(Nets.Decision);
+                IControl c = Control(Open(editor));
+                IStateInfo state = c.GetStates()[1];
+                c.Move(state.Pos.X, state.Pos.Y, 550, 10);
+                using (var canvas = new Bitmap(1300, 200))
+                using (Graphics g = Graphics.FromImage(canvas))
+                {
+                    // at zoom 2 the state lies at 1100..1100+2·LenXs on the screen; only
+                    // 1000..1200 is repainted
+                    c.Redraw(g, new Rectangle(1000, 0, 200, 200), 0, 0, 2.0);
+                    Assert.Equal(StateGraphicSettings.BaseBgColor.ToArgb(), canvas.GetPixel(1150, 45).ToArgb());
+                }
                 Nets.Close(editor);
             });
         }

@@ -164,5 +164,19 @@ namespace NorteNix.Tests
                 Assert.Equal(x + 50, third.Pos.X);
             });
         }
+    
+        [Fact]
+        public void OpeningAFileThatIsNoSavedSpaceSaysSo()
+        {
+            WithWindow((window, c) =>
+            {
+                string message = null;
+                Ui.WithDialogs(() => Get<ToolStripMenuItem>(window, "OpenStateSpaceToolStripMenuItem").PerformClick(),
+                    Ui.FileName(Nets.Decision),
+                    box => { message = box.Text; box.DialogResult = DialogResult.OK; });
+                Assert.Equal("Chyba", message);
+                Assert.Empty(Get<CheckedListBox>(window, "stateListListBox").Items);
+            });
+        }
     }
 }

@@ -8,16 +8,11 @@ namespace NorteNix.Tests
     /// <summary>Jobs 5 to 8: the left panel's tabs, the overview tree, hiding the panel.</summary>
     public class EditorPanelTests
     {
-        static T Control<T>(object form, string name)
-        {
-            return (T)Ui.Get(form, name);
-        }
-
         /// <summary>Selects an element by a click with no tool and opens Další… on it.</summary>
         static void SelectAndOpenDetail(Form editor, int x, int y, System.Action<Form> answer)
         {
             EditorCanvasTests.Mouse(editor, "Platno_MouseDown", MouseButtons.Left, x, y);
-            Assert.True(Control<Button>(editor, "nastaveniButton").Enabled);
+            Assert.True(Ui.Get<Button>(editor, "nastaveniButton").Enabled);
             Ui.WithDialogs(() => Ui.Click(editor, "nastaveniButton_Click"), answer);
         }
 
@@ -30,20 +25,20 @@ namespace NorteNix.Tests
                 IMisto p1 = Nets.Place(editor, "p1");
                 SelectAndOpenDetail(editor, p1.X, p1.Y, f =>
                 {
-                    Control<ComboBox>(f, "barvyComboBox").Text = "green";
-                    Control<Button>(f, "okButton").PerformClick();
+                    Ui.Get<ComboBox>(f, "barvyComboBox").Text = "green";
+                    Ui.Get<Button>(f, "okButton").PerformClick();
                 });
-                Assert.Same(p1, Control<PropertyGrid>(editor, "propertyGrid").SelectedObject);
+                Assert.Same(p1, Ui.Get<PropertyGrid>(editor, "propertyGrid").SelectedObject);
                 Assert.Equal(new[] { "green" }, p1.Znacky);
 
                 IHrana k = Nets.Transition(editor, "t1").VychoziHrany[0];
                 SelectAndOpenDetail(editor, 250, 150, f =>
                 {
-                    Control<RadioButton>(f, "rBKBarva").Checked = true;
-                    Control<ComboBox>(f, "cBKBarva").Text = "red";
-                    Control<Button>(f, "OkButton").PerformClick();
+                    Ui.Get<RadioButton>(f, "rBKBarva").Checked = true;
+                    Ui.Get<ComboBox>(f, "cBKBarva").Text = "red";
+                    Ui.Get<Button>(f, "OkButton").PerformClick();
                 });
-                Assert.Same(k, Control<PropertyGrid>(editor, "propertyGrid").SelectedObject);
+                Assert.Same(k, Ui.Get<PropertyGrid>(editor, "propertyGrid").SelectedObject);
                 Assert.Equal(new[] { "red", null }, new[] { k.Col, k.Val });
                 Nets.Close(editor);
             });
@@ -56,10 +51,10 @@ namespace NorteNix.Tests
             {
                 var editor = Nets.Editor(null);
                 var barvy = (IKolekceMnozinBarev)Ui.Get(editor, "barvy");
-                Control<TextBox>(editor, "textBoxNazevMnoziny").Text = "Svetla";
+                Ui.Get<TextBox>(editor, "textBoxNazevMnoziny").Text = "Svetla";
                 Ui.Click(editor, "buttonPridatMnozinu_Click");
-                Control<ComboBox>(editor, "comboBoxNazevMnoziny").Text = "Svetla";
-                Control<TextBox>(editor, "textBoxNazevBarvy").Text = "zluta";
+                Ui.Get<ComboBox>(editor, "comboBoxNazevMnoziny").Text = "Svetla";
+                Ui.Get<TextBox>(editor, "textBoxNazevBarvy").Text = "zluta";
                 Ui.Click(editor, "buttonPridatBarvu_Click");
                 Assert.True(barvy.ZpristupniMnozinu("Svetla").Obsahuje("zluta"));
 
@@ -79,24 +74,24 @@ namespace NorteNix.Tests
                 var editor = Nets.Editor(Nets.Decision);
                 var konstanty = (IKolekceKonstant)Ui.Get(editor, "konstanty");
                 var promenne = (IKolekcePromennych)Ui.Get(editor, "promenne");
-                Control<ComboBox>(editor, "comboBoxMnoziny").Text = "Barva";
-                Control<RadioButton>(editor, "radioButtonKonstanta").Checked = true;
-                Control<ComboBox>(editor, "comboBoxBarva").Text = "red";
-                Control<TextBox>(editor, "textBoxNazev").Text = "c";
+                Ui.Get<ComboBox>(editor, "comboBoxMnoziny").Text = "Barva";
+                Ui.Get<RadioButton>(editor, "radioButtonKonstanta").Checked = true;
+                Ui.Get<ComboBox>(editor, "comboBoxBarva").Text = "red";
+                Ui.Get<TextBox>(editor, "textBoxNazev").Text = "c";
                 Ui.Click(editor, "buttonPridatPromennou_Click");
                 Assert.Equal("red", konstanty.ZpristupniKonstantu("c").Hodnota);
 
-                Control<RadioButton>(editor, "radioButtonPromenna").Checked = true;
-                Control<TextBox>(editor, "textBoxNazev").Text = "y";
+                Ui.Get<RadioButton>(editor, "radioButtonPromenna").Checked = true;
+                Ui.Get<TextBox>(editor, "textBoxNazev").Text = "y";
                 Ui.Click(editor, "buttonPridatPromennou_Click");
                 Assert.Equal("Barva", promenne.ZpristupniPromennou("y").Typ);
 
                 // a node of the overview tree chooses the name to remove
-                TreeView tree = Control<TreeView>(editor, "treeViewPrehled");
+                TreeView tree = Ui.Get<TreeView>(editor, "treeViewPrehled");
                 TreeNode c = tree.Nodes["Konstanty"].Nodes["c"];
                 Assert.Equal("c = red", c.Text);
                 tree.SelectedNode = c;
-                Assert.Equal("c", Control<TextBox>(editor, "textBoxNazev").Text);
+                Assert.Equal("c", Ui.Get<TextBox>(editor, "textBoxNazev").Text);
                 Ui.Click(editor, "buttonOdebratPromennou_Click");
                 Assert.Null(konstanty.ZpristupniKonstantu("c"));
                 Assert.False(tree.Nodes["Konstanty"].Nodes.ContainsKey("c"));
@@ -110,10 +105,10 @@ namespace NorteNix.Tests
             Ui.Run(() =>
             {
                 var editor = Nets.Editor(null);
-                var split = Control<SplitContainer>(editor, "splitContainerMain");
-                Control<ToolStripButton>(editor, "schovatPanelButton").PerformClick();
+                var split = Ui.Get<SplitContainer>(editor, "splitContainerMain");
+                Ui.Get<ToolStripButton>(editor, "schovatPanelButton").PerformClick();
                 Assert.True(split.Panel1Collapsed);
-                Control<ToolStripButton>(editor, "schovatPanelButton").PerformClick();
+                Ui.Get<ToolStripButton>(editor, "schovatPanelButton").PerformClick();
                 Assert.False(split.Panel1Collapsed);
                 Nets.Close(editor);
             });

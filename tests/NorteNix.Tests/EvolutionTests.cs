@@ -14,7 +14,7 @@ namespace NorteNix.Tests
             return string.Join(",", Nets.Place(editor, place).Znacky.Select(z => z.Split('[')[0].Trim()));
         }
 
-        static string Markings(Form editor)
+        internal static string Markings(Form editor)
         {
             return Marking(editor, "p1") + "|" + Marking(editor, "p2") + "|" + Marking(editor, "p3");
         }

@@ -40,7 +40,7 @@ namespace NorteNix.Tests
                 Assert.Equal(new[] { "*Stav 1", "*Stav 2", "Stav 3", "Stav 4*" },
                     ((CheckedListBox)Ui.Get(window, "stateListListBox")).Items.Cast<object>().Select(o => o.ToString()).ToArray());
                 Assert.Equal(3, Control(window).GetStateChanges().Count);
-                Assert.Equal("red||", EvolutionTests.Marking(editor, "p1") + "|" + EvolutionTests.Marking(editor, "p2") + "|" + EvolutionTests.Marking(editor, "p3"));
+                Assert.Equal("red||", EvolutionTests.Markings(editor));
                 Nets.Close(editor);
             });
         }
@@ -77,7 +77,7 @@ namespace NorteNix.Tests
                 Assert.False(Control(window).IsComputed());
                 for (int i = 0; i < 100 && EvolutionTests.Marking(editor, "p1") != "red"; i++)
                     Ui.Wait(20);
-                Assert.Equal("red||", EvolutionTests.Marking(editor, "p1") + "|" + EvolutionTests.Marking(editor, "p2") + "|" + EvolutionTests.Marking(editor, "p3"));
+                Assert.Equal("red||", EvolutionTests.Markings(editor));
                 Nets.Close(editor);
             });
         }

@@ -12,14 +12,9 @@ namespace NorteNix.Tests
     /// <summary>Jobs 14 to 17: the state-space window's menus, canvas and list.</summary>
     public class StateSpaceWindowTests
     {
-        static T Get<T>(object form, string name)
-        {
-            return (T)Ui.Get(form, name);
-        }
-
         static void Canvas(CPNStateTool.MainForm window, string handler, MouseButtons button, Point p)
         {
-            Ui.Call(window, handler, Get<Control>(window, "canvasPanel"), new MouseEventArgs(button, 1, p.X, p.Y, 0));
+            Ui.Call(window, handler, Ui.Get<Control>(window, "canvasPanel"), new MouseEventArgs(button, 1, p.X, p.Y, 0));
         }
 
         static Point Inside(IMovable item)
@@ -45,29 +40,29 @@ namespace NorteNix.Tests
             string space = Nets.Temp("prostor.stsp");
             WithWindow((window, c) =>
             {
-                Ui.WithDialogs(() => Get<ToolStripMenuItem>(window, "toolStripMenuItem1").PerformClick(), Ui.FileName(space));
+                Ui.WithDialogs(() => Ui.Get<ToolStripMenuItem>(window, "toolStripMenuItem1").PerformClick(), Ui.FileName(space));
                 Assert.True(File.Exists(space));
 
                 // Otevřít síť… computes the state space of a net file; Přepočítat computes it again
-                Ui.WithDialogs(() => Get<ToolStripMenuItem>(window, "openNetToolStripMenuItem").PerformClick(), Ui.FileName(Nets.Decision));
+                Ui.WithDialogs(() => Ui.Get<ToolStripMenuItem>(window, "openNetToolStripMenuItem").PerformClick(), Ui.FileName(Nets.Decision));
                 Assert.Equal("Stavový prostor - " + Nets.Decision, window.Text);
                 IStateInfo first = c.GetStates()[0];
-                Get<ToolStripMenuItem>(window, "obnovitToolStripMenuItem").PerformClick();
+                Ui.Get<ToolStripMenuItem>(window, "obnovitToolStripMenuItem").PerformClick();
                 Assert.NotSame(first, c.GetStates()[0]);
                 Assert.Equal(4, c.GetStates().Count);
 
-                Ui.WithDialogs(() => Get<ToolStripMenuItem>(window, "OpenStateSpaceToolStripMenuItem").PerformClick(), Ui.FileName(space));
-                Assert.Equal(4, Get<CheckedListBox>(window, "stateListListBox").Items.Count);
+                Ui.WithDialogs(() => Ui.Get<ToolStripMenuItem>(window, "OpenStateSpaceToolStripMenuItem").PerformClick(), Ui.FileName(space));
+                Assert.Equal(4, Ui.Get<CheckedListBox>(window, "stateListListBox").Items.Count);
                 Assert.Equal(3, c.GetStateChanges().Count);
 
                 // Vytisknout prints the state space on as many pages as it needs
                 int pages = 0;
-                Get<PrintDocument>(window, "doc").PrintPage += (s, e) => pages++;
-                Ui.WithDialogs(() => Get<ToolStripMenuItem>(window, "vytisknoutToolStripMenuItem").PerformClick(),
+                Ui.Get<PrintDocument>(window, "doc").PrintPage += (s, e) => pages++;
+                Ui.WithDialogs(() => Ui.Get<ToolStripMenuItem>(window, "vytisknoutToolStripMenuItem").PerformClick(),
                     f => f.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick());
                 Assert.True(pages >= 1);
 
-                Get<ToolStripMenuItem>(window, "exitToolStripMenuItem").PerformClick();
+                Ui.Get<ToolStripMenuItem>(window, "exitToolStripMenuItem").PerformClick();
                 Assert.False(window.Visible);
             });
         }
@@ -85,20 +80,20 @@ namespace NorteNix.Tests
                 Canvas(window, "canvasUp", MouseButtons.Left, Inside(state) + new Size(40, 0));
                 Assert.Equal(from + new Size(40, 0), state.Pos);
 
-                Get<ToolStripMenuItem>(window, "undoToolStripMenuItem").PerformClick();
+                Ui.Get<ToolStripMenuItem>(window, "undoToolStripMenuItem").PerformClick();
                 Assert.Equal(from, c.GetStates()[0].Pos);
-                Get<ToolStripButton>(window, "tlRedo").PerformClick();
+                Ui.Get<ToolStripButton>(window, "tlRedo").PerformClick();
                 Assert.Equal(from + new Size(40, 0), c.GetStates()[0].Pos);
 
-                Get<ToolStripMenuItem>(window, "priblizitToolStripMenuItem").PerformClick();
-                Assert.Equal(2.0, Get<double>(window, "zoomFactor"));
-                Get<ToolStripMenuItem>(window, "oddalitToolStripMenuItem").PerformClick();
-                Get<ToolStripMenuItem>(window, "oddalitToolStripMenuItem").PerformClick();
-                Assert.Equal(0.5, Get<double>(window, "zoomFactor"));
-                Get<ToolStripMenuItem>(window, "zobrazení11ToolStripMenuItem").PerformClick();
-                Assert.Equal(1.0, Get<double>(window, "zoomFactor"));
+                Ui.Get<ToolStripMenuItem>(window, "priblizitToolStripMenuItem").PerformClick();
+                Assert.Equal(2.0, Ui.Get<double>(window, "zoomFactor"));
+                Ui.Get<ToolStripMenuItem>(window, "oddalitToolStripMenuItem").PerformClick();
+                Ui.Get<ToolStripMenuItem>(window, "oddalitToolStripMenuItem").PerformClick();
+                Assert.Equal(0.5, Ui.Get<double>(window, "zoomFactor"));
+                Ui.Get<ToolStripMenuItem>(window, "zobrazení11ToolStripMenuItem").PerformClick();
+                Assert.Equal(1.0, Ui.Get<double>(window, "zoomFactor"));
 
-                Ui.WithDialogs(() => Get<ToolStripMenuItem>(window, "exportDoPNGToolStripMenuItem").PerformClick(), Ui.FileName(png));
+                Ui.WithDialogs(() => Ui.Get<ToolStripMenuItem>(window, "exportDoPNGToolStripMenuItem").PerformClick(), Ui.FileName(png));
                 using (var image = Image.FromFile(png))
                     Assert.True(image.Width > state.GrabSize.Width && image.Height > 2 * state.GrabSize.Height);
             });
@@ -110,13 +105,13 @@ namespace NorteNix.Tests
             string saved = Nets.Temp("report.txt"), fromView = Nets.Temp("report2.txt");
             WithWindow((window, c) =>
             {
-                Ui.WithDialogs(() => Get<ToolStripMenuItem>(window, "zobrazitReportToolStripMenuItem").PerformClick(), f =>
+                Ui.WithDialogs(() => Ui.Get<ToolStripMenuItem>(window, "zobrazitReportToolStripMenuItem").PerformClick(), f =>
                 {
-                    Assert.Equal(c.GetReport(), Get<TextBox>(f, "textReportu").Text);
-                    Ui.WithDialogs(() => Get<Button>(f, "tlSaveReport").PerformClick(), Ui.FileName(fromView));
-                    Get<Button>(f, "tlClose").PerformClick();
+                    Assert.Equal(c.GetReport(), Ui.Get<TextBox>(f, "textReportu").Text);
+                    Ui.WithDialogs(() => Ui.Get<Button>(f, "tlSaveReport").PerformClick(), Ui.FileName(fromView));
+                    Ui.Get<Button>(f, "tlClose").PerformClick();
                 });
-                Ui.WithDialogs(() => Get<ToolStripMenuItem>(window, "saveToolStripMenuItem").PerformClick(), Ui.FileName(saved));
+                Ui.WithDialogs(() => Ui.Get<ToolStripMenuItem>(window, "saveToolStripMenuItem").PerformClick(), Ui.FileName(saved));
                 Assert.Equal(c.GetReport(), File.ReadAllText(saved));
                 Assert.Equal(c.GetReport(), File.ReadAllText(fromView));
             });
@@ -127,7 +122,7 @@ namespace NorteNix.Tests
         {
             WithWindow((window, c) =>
             {
-                var list = Get<CheckedListBox>(window, "stateListListBox");
+                var list = Ui.Get<CheckedListBox>(window, "stateListListBox");
                 IStateInfo first = c.GetStates()[0], second = c.GetStates()[1], third = c.GetStates()[2];
 
                 // a click selects a state and its line in the list
@@ -156,11 +151,11 @@ namespace NorteNix.Tests
                 Assert.False(third.Visible);
 
                 // the ruler moves everything right of its line
-                Get<ToolStripMenuItem>(window, "zobrazení11ToolStripMenuItem").PerformClick();
+                Ui.Get<ToolStripMenuItem>(window, "zobrazení11ToolStripMenuItem").PerformClick();
                 int x = third.Pos.X;
-                Ui.Call(window, "MoveHoriz_MouseDown", Get<Control>(window, "moveHoriz"), new MouseEventArgs(MouseButtons.Left, 1, 0, 5, 0));
-                Ui.Call(window, "MoveHoriz_MouseMove", Get<Control>(window, "moveHoriz"), new MouseEventArgs(MouseButtons.Left, 1, 50, 5, 0));
-                Ui.Call(window, "MoveHoriz_MouseUp", Get<Control>(window, "moveHoriz"), new MouseEventArgs(MouseButtons.Left, 1, 50, 5, 0));
+                Ui.Call(window, "MoveHoriz_MouseDown", Ui.Get<Control>(window, "moveHoriz"), new MouseEventArgs(MouseButtons.Left, 1, 0, 5, 0));
+                Ui.Call(window, "MoveHoriz_MouseMove", Ui.Get<Control>(window, "moveHoriz"), new MouseEventArgs(MouseButtons.Left, 1, 50, 5, 0));
+                Ui.Call(window, "MoveHoriz_MouseUp", Ui.Get<Control>(window, "moveHoriz"), new MouseEventArgs(MouseButtons.Left, 1, 50, 5, 0));
                 Assert.Equal(x + 50, third.Pos.X);
             });
         }
@@ -171,11 +166,11 @@ namespace NorteNix.Tests
             WithWindow((window, c) =>
             {
                 string message = null;
-                Ui.WithDialogs(() => Get<ToolStripMenuItem>(window, "OpenStateSpaceToolStripMenuItem").PerformClick(),
+                Ui.WithDialogs(() => Ui.Get<ToolStripMenuItem>(window, "OpenStateSpaceToolStripMenuItem").PerformClick(),
                     Ui.FileName(Nets.Decision),
                     box => { message = box.Text; box.DialogResult = DialogResult.OK; });
                 Assert.Equal("Chyba", message);
-                Assert.Empty(Get<CheckedListBox>(window, "stateListListBox").Items);
+                Assert.Empty(Ui.Get<CheckedListBox>(window, "stateListListBox").Items);
             });
         }
     }

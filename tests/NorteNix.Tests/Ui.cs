@@ -166,6 +166,11 @@ namespace NorteNix.Tests
             return Field(target.GetType(), name).GetValue(target);
         }
 
+        public static T Get<T>(object target, string name)
+        {
+            return (T)Get(target, name);
+        }
+
         public static void Set(object target, string name, object value)
         {
             Field(target.GetType(), name).SetValue(target, value);

@@ -171,11 +171,6 @@ namespace NorteNix.Tests
             return (T)Get(target, name);
         }
 
-        public static void Set(object target, string name, object value)
-        {
-            Field(target.GetType(), name).SetValue(target, value);
-        }
-
         public static object Call(object target, string name, params object[] args)
         {
             for (Type t = target.GetType(); t != null; t = t.BaseType)

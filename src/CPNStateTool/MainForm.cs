@@ -400,6 +400,7 @@ namespace CPNStateTool
 			{
 				// ukonči vypouštění
 				computer.Abort();
+				computer.Join();
 				// After aborting the computation, the controller's interruption state is reset so
 				// the next computation can start.
 				c.RenewInterruption();

@@ -1473,6 +1473,7 @@ namespace CPNStateTool
 			catch(ArgumentException aee)
 			{
 				MessageBox.Show(aee.Message, "Chyba", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				endLoad();
 			}
 
 			canvasPanel.Invalidate();

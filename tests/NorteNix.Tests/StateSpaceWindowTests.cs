@@ -170,7 +170,8 @@ namespace NorteNix.Tests
                     Ui.FileName(Nets.Decision),
                     box => { message = box.Text; box.DialogResult = DialogResult.OK; });
                 Assert.Equal("Chyba", message);
-                Assert.Empty(Ui.Get<CheckedListBox>(window, "stateListListBox").Items);
+                // the list shows the space the window still holds
+                Assert.Equal(4, Ui.Get<CheckedListBox>(window, "stateListListBox").Items.Count);
             });
         }
     }

@@ -275,8 +275,7 @@ namespace NordaVan
                 {
                     using (SaveFileDialog saveDialog = new SaveFileDialog())
                     {
-                        // The pattern "*cpn" has no dot, so any file name ending in "cpn" matches.
-                        saveDialog.Filter = "(*.cpn) Coloured Petri Net|*cpn";
+                        saveDialog.Filter = "(*.cpn) Coloured Petri Net|*.cpn";
                         saveDialog.DefaultExt = ".cpn";
                         saveDialog.ValidateNames = true;
                         saveDialog.AddExtension = true;
@@ -962,7 +961,7 @@ namespace NordaVan
                 {
                     using (SaveFileDialog saveDialog = new SaveFileDialog())
                     {
-                        saveDialog.Filter = "(*.cpn) Coloured Petri Net|*cpn";
+                        saveDialog.Filter = "(*.cpn) Coloured Petri Net|*.cpn";
                         saveDialog.DefaultExt = ".cpn";
                         saveDialog.ValidateNames = true;
                         saveDialog.AddExtension = true;
@@ -992,7 +991,7 @@ namespace NordaVan
             {
                 using (SaveFileDialog saveDialog = new SaveFileDialog())
                 {
-                    saveDialog.Filter = "(*.cpn) Coloured Petri Net|*cpn";
+                    saveDialog.Filter = "(*.cpn) Coloured Petri Net|*.cpn";
                     saveDialog.DefaultExt = ".cpn";
                     saveDialog.ValidateNames = true;
                     saveDialog.AddExtension = true;
@@ -2070,7 +2069,7 @@ namespace NordaVan
         {
             using (OpenFileDialog openDialog = new OpenFileDialog()) 
 			{
-                openDialog.Filter = "(*.cpn) Coloured Petri Net|*cpn";
+                openDialog.Filter = "(*.cpn) Coloured Petri Net|*.cpn";
 
                 if (new DirectoryInfo(Environment.CurrentDirectory + "\\Nets").Exists)
                 {

@@ -301,15 +301,23 @@ namespace NordaVan
             UlozFillattr(xw, "White", "", false);
             UlozLineattr(xw, "Black", 1, "solid");
             UlozTextattr(xw, misto.TextZnacky.Barva.ToKnownColor().ToString(), false);
-            string zn;
-            // Only the first token marking is saved; further entries in Znacky are not written.
-            if (misto.Znacky.Count > 0)
+            string zn = "";
+            // One token is saved as its colour; several as "n`colour" parts joined by "++", one
+            // part per colour, in the order the colours first appear in Znacky.
+            if (misto.Znacky.Count == 1)
             {
                 zn = misto.Znacky[0];
             }
             else
             {
-                zn = "";
+                for (int i = 0; i < misto.Znacky.Count; i++)
+                {
+                    string barva = misto.Znacky[i];
+                    if (misto.Znacky.IndexOf(barva) == i)
+                    {
+                        zn += (zn == "" ? "" : "++") + misto.Znacky.FindAll(b => b == barva).Count + "`" + barva;
+                    }
+                }
             }
             UlozText(xw, "OBVETOR-CPN Editor", "1.0.0", zn);
             xw.WriteEndElement(); // </initmark>

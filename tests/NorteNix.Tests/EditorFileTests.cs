@@ -76,6 +76,8 @@ namespace NorteNix.Tests
                 Nets.Close(editor);
             });
             Assert.Contains("<text>konec</text>", File.ReadAllText(saved));
+            // one token is saved as its bare colour
+            Assert.Contains("\">red</text>", File.ReadAllText(saved));
         }
 
         [Fact]

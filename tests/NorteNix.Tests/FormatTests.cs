@@ -24,6 +24,9 @@ namespace NorteNix.Tests
                 // dragging an arc by its middle adds a bend point
                 EditorCanvasTests.Mouse(editor, "Platno_MouseDown", MouseButtons.Right, 150, 150);
                 EditorCanvasTests.Mouse(editor, "Platno_MouseUp", MouseButtons.Right, 150, 100);
+                // several tokens are saved as a multiset, one part per colour
+                Nets.Place(editor, "p1").PridejZnacku("green");
+                Nets.Place(editor, "p1").PridejZnacku("red");
                 Ui.WithDialogs(() => Ui.Click(editor, "ulozitJakoMenuItem_Click"), Ui.FileName(saved));
                 Nets.Close(editor);
 
@@ -38,7 +41,7 @@ namespace NorteNix.Tests
                 Assert.Equal("x", x.Var);
                 Assert.Equal(new[] { "k", null }, new[] { Nets.Transition(editor, "t1").VychoziHrany[0].Val, Nets.Transition(editor, "t1").VychoziHrany[0].Col });
                 Assert.Equal(DruhyHrany.rozhodovaci, Nets.Transition(editor, "d2").VychoziHrany[0].Druh);
-                Assert.Equal(new[] { "red" }, Nets.Place(editor, "p1").Znacky);
+                Assert.Equal(new[] { "red", "red", "green" }, Nets.Place(editor, "p1").Znacky);
                 Assert.Equal(new[] { DruhMista.vstupni, DruhMista.interni, DruhMista.vystupni },
                     new[] { "p1", "p2", "p3" }.Select(p => Nets.Place(editor, p).Druh).ToArray());
                 Nets.Close(editor);

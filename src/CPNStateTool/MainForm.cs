@@ -1530,12 +1530,14 @@ namespace CPNStateTool
 		void OnPrint(object sender, PrintPageEventArgs ev)
 		{
 			ev.Graphics.PageUnit = GraphicsUnit.Inch;
-			// The page unit is inches and margins are in hundredths of an inch. The source
-			// rectangle skips the 10-pixel margin, converted to inches by the image resolution.
-			ev.Graphics.DrawImage(printImage, ev.PageSettings.Margins.Left / 100, ev.PageSettings.Margins.Top / 100,
-				new RectangleF(printOffsetX + 10f / printImage.HorizontalResolution,
-					              printOffsetY + 10f / printImage.VerticalResolution,
-					              ev.MarginBounds.Width / 100f, ev.MarginBounds.Height / 100f), GraphicsUnit.Inch);
+			// The page unit is inches and margins are in hundredths of an inch. The page is clipped
+			// to its margins and shows the whole image, shifted by the page's offset and the
+			// 10-pixel border, converted to inches by the image resolution.
+			float left = ev.PageSettings.Margins.Left / 100, top = ev.PageSettings.Margins.Top / 100;
+			ev.Graphics.SetClip(new RectangleF(left, top, ev.MarginBounds.Width / 100f, ev.MarginBounds.Height / 100f));
+			ev.Graphics.DrawImage(printImage, new RectangleF(left - printOffsetX - 10f / printImage.HorizontalResolution,
+				top - printOffsetY - 10f / printImage.VerticalResolution,
+				printImage.Width / printImage.HorizontalResolution, printImage.Height / printImage.VerticalResolution));
 			
 			// v případě že není kam více se rozléhat, vyřknu žáda
 			ev.HasMorePages = (printImage.Width - 20) / printImage.HorizontalResolution - printOffsetX > ev.MarginBounds.Width / 100f

@@ -904,11 +904,11 @@ namespace NordaVan
             {
                 // The help page is opened with the default program for a file URL built from the
                 // working directory. Failures are reported with the full path.
-                System.Diagnostics.Process.Start("file:///" + Environment.CurrentDirectory + "\\Help\\e_index.html");
+                System.Diagnostics.Process.Start("file:///" + Path.Combine(Environment.CurrentDirectory, "Help", "e_index.html"));
             }
             catch (Exception)
             {
-                MessageBox.Show("Systému se nepovedlo otevřít soubor " + System.Environment.CurrentDirectory + "\\Help\\e_index.html");
+                MessageBox.Show("Systému se nepovedlo otevřít soubor " + Path.Combine(System.Environment.CurrentDirectory, "Help", "e_index.html"));
             }
         }
 
@@ -916,11 +916,11 @@ namespace NordaVan
         {
             try
             {
-                System.Diagnostics.Process.Start("file:///" + Environment.CurrentDirectory + "\\Help\\about.html");
+                System.Diagnostics.Process.Start("file:///" + Path.Combine(Environment.CurrentDirectory, "Help", "about.html"));
             }
             catch (Exception)
             {
-                MessageBox.Show("Systému se nepovedlo otevřít soubor " + System.Environment.CurrentDirectory + "\\Help\\about.html");
+                MessageBox.Show("Systému se nepovedlo otevřít soubor " + Path.Combine(System.Environment.CurrentDirectory, "Help", "about.html"));
             }
         }
 

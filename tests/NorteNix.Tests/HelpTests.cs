@@ -33,7 +33,7 @@ namespace NorteNix.Tests
             try { Ui.Click(form, handler); }
             finally { timer.Dispose(); }
             if (message != null)
-                Assert.EndsWith(expected, message.Replace('\\', Path.DirectorySeparatorChar));
+                Assert.EndsWith(expected, message);
         }
 
         [Fact]

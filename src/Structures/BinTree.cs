@@ -355,7 +355,8 @@ namespace Structures
         public void RecallPosition(IBinTreePointer<T> p)
         {
             var temp = p as BinTreePointer<T>;
-            if (temp.referree != this)
+            // A pointer from another tree, or one saved before the last Clear, is rejected.
+            if (temp.referree != this || temp.clear != clear)
             {
                 throw new ArgumentException("This pointer is not of this tree.");
             }
@@ -394,8 +395,8 @@ namespace Structures
             root = null;
             current = null;
             // Incrementing the counter makes every pointer saved before this call fail the counter
-            // comparison in SwapCurrentWith. A ulong counter would take 2^64 clears to wrap
-            // around.
+            // comparison in SwapCurrentWith and RecallPosition. A ulong counter would take 2^64
+            // clears to wrap around.
             clear++;
         }
 

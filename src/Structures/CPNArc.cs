@@ -30,9 +30,10 @@ namespace Structures
         /// </summary>
         public CPNArc(IMisto vstupni, IPrechod vystupni)
         {
-            // This overload takes place→transition, and the overload below takes transition→place.
-            // Together they ensure an arc always links one place with one transition, never two of
-            // the same kind.
+            // The first argument is the vertex the arc enters (CilovyVrchol), the second the one it
+            // leaves (VychoziVrchol): this overload makes a transition→place arc, the one below a
+            // place→transition arc. Together they ensure an arc always links one place with one
+            // transition, never two of the same kind.
             vstup = vstupni;
             vystup = vystupni;
             // The inscription label is created once here, so Text is never null for a constructed

@@ -39,7 +39,9 @@ namespace Structures
     /// Retrieves the value at coordinates defined by key1 and key2. returns default type value if the key doesn't exist
     /// </summary>
     public V GetValue(K key1, K key2){
-      // On an empty tree getCurrent has no node to return; callers should check for content first.
+      // An empty tree has no node to locate, and holds no value.
+      if(innerTree.IsEmpty())
+        return default(V);
       locate(key1, key2);
       if(key2.CompareTo(innerTree.getCurrent().k2) == 0 && key1.CompareTo(innerTree.getCurrent().k1) == 0)
         return innerTree.getCurrent().data;
@@ -51,6 +53,9 @@ namespace Structures
     /// Retrieves list of values with keys within specified range (inclusive)
     /// </summary>
     public IList<V> GetValuesIn(K key1b, K key2b, K key1e, K key2e){
+      // An empty tree has no root to start from, and nothing in any range.
+      if(innerTree.IsEmpty())
+        return new List<V>();
       // The corners are normalised first, so the two corners may be passed in any order.
       root();
       K tmp;
@@ -147,6 +152,9 @@ namespace Structures
     /// Removes the stored value at coordinates defined by key1 and key2
     /// </summary>
     public void Remove(K key1, K key2){
+      // Nothing to remove from an empty tree.
+      if(innerTree.IsEmpty())
+        return;
       locate(key1, key2);
       if(key2.CompareTo(innerTree.getCurrent().k2) != 0 || key1.CompareTo(innerTree.getCurrent().k1) != 0)
         return;

@@ -18,7 +18,14 @@ namespace Structures
 
         public bool Equals(Pair<F, S> other)
         {
-            return this.first.Equals(other.first) && this.second.Equals(other.second);
+            // No pair equals null; null components are equal only to null.
+            return other != null && object.Equals(this.first, other.first) && object.Equals(this.second, other.second);
+        }
+
+        // Equal pairs have equal components, and so the same hash code.
+        public override int GetHashCode()
+        {
+            return (this.first == null ? 0 : this.first.GetHashCode()) * 31 + (this.second == null ? 0 : this.second.GetHashCode());
         }
     }
 

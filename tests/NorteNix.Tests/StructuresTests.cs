@@ -42,6 +42,15 @@ namespace NorteNix.Tests
                 Assert.Equal(expected, tree.GetValuesIn(xb, yb, xe, ye).OrderBy(n => n));
             }
             Assert.Equal(points.Keys.First(), tree.GetValue(points.Values.First().Item1, points.Values.First().Item2));
+
+            // an empty tree, and one whose last item was removed, holds nothing
+            var empty = new D2Tree<int, string>();
+            empty.Remove(1, 1);
+            Assert.Empty(empty.GetValuesIn(0, 0, 9, 9));
+            empty.Insert(1, 1, "a");
+            empty.Remove(1, 1);
+            Assert.Empty(empty.GetValuesIn(0, 0, 9, 9));
+            Assert.Null(empty.GetValue(1, 1));
         }
 
         [Fact]
@@ -76,6 +85,12 @@ namespace NorteNix.Tests
             tree.InsertRoot(4);
             tree.GotToRoot();
             Assert.Throws<ArgumentException>(() => tree.SwapCurrentWith(root));
+            tree.InsertLeft(5);
+            tree.GoLeft();
+            IBinTreePointer<int> child = tree.savePosition();
+            tree.Clear();
+            tree.InsertRoot(6);
+            Assert.Throws<ArgumentException>(() => tree.RecallPosition(child));
         }
     }
 }

@@ -264,10 +264,10 @@ namespace CPNStateTool
                         if(tmp.Name.Equals("layout"))
                         {
                             string def = tmp.InnerText;
-                            // Replace rather than Match is used, so text outside the match
-                            // survives: for "val c = red; x" the name becomes "c x".
-                            constant.Nazev = regex.Replace(def, "$1");
-                            constant.Hodnota = regex.Replace(def, "$2");
+                            // Only the first declaration is taken, without the text around it.
+                            Match match = regex.Match(def);
+                            constant.Nazev = match.Groups[1].Value;
+                            constant.Hodnota = match.Groups[2].Value;
                             foreach(IMnozinaBarev set in clrs.Mnoziny)
                             {
                                 // The constant takes the name of the first colour set containing
@@ -311,7 +311,8 @@ namespace CPNStateTool
             int id = Int32.Parse(n.Attributes["id"].InnerText.Substring(2));
             Structures.CPNPlace source = null;
             Structures.CPNTransition target = null;
-            string annot = null;
+            // An arc without annot text keeps an empty inscription, which verification reports.
+            string annot = "";
             foreach(XmlNode node in n.ChildNodes)
             {
                 if (node.Name.Equals("transend"))
@@ -333,17 +334,16 @@ namespace CPNStateTool
                 if(node.Name.Equals("annot"))
                 {
                     XmlNode tmp = node.FirstChild;
-                    while(true)
+                    // An annot without children has no text to look at.
+                    while(tmp != null)
                     {
                         if(tmp.Name.Equals("text"))
                         {
                             annot = tmp.InnerText;
                             break;
                         }
-                        // This compares against the arc's last child rather than the annot's, so
-                        // the loop ends only when a text child is found or it runs past the
-                        // annot's children.
-                        if(tmp == n.LastChild)
+                        // The loop ends at a text child or at the annot's last child.
+                        if(tmp == node.LastChild)
                         {
                             break;
                         }
@@ -370,8 +370,6 @@ namespace CPNStateTool
                     target.NapojZa(arc);
                 }
                 arc.ID = id;
-                // annot is null when the arc has no annot text, and this call then throws
-                // NullReferenceException.
                 if (annot.StartsWith("if "))
                 {
                     arc.Druh = DruhyHrany.rozhodovaci;

@@ -109,10 +109,10 @@ namespace CPNStateTool
             if (p.X >= Math.Min(lfrom.X, lto.X) - StateGraphicSettings.LineGrabDistance &&
                 p.X <= Math.Max(lfrom.X, lto.X) + StateGraphicSettings.LineGrabDistance &&
                 p.Y >= Math.Min(lfrom.Y, lto.Y) - StateGraphicSettings.LineGrabDistance &&
-                p.Y <= Math.Max(lfrom.Y, lto.Y) + StateGraphicSettings.LineGrabDistance)
+                p.Y <= Math.Max(lfrom.Y, lto.Y) + StateGraphicSettings.LineGrabDistance &&
+                // A line whose ends coincide has no normal; the distance to its end is used.
+                (paramA != 0 || paramB != 0))
             {
-                // This divides by the length of the normal, which is zero when lfrom equals lto.
-                // The result then is not a finite number.
                 return Math.Abs((int)Math.Round((paramA * p.X + paramB * p.Y + paramC) / Math.Sqrt(paramA * paramA + paramB * paramB)));
             }
 
@@ -381,7 +381,8 @@ namespace CPNStateTool
             Pen p = new Pen(this.Selected ? StateGraphicSettings.SelectColor : StateGraphicSettings.BaseColor);
             SolidBrush brush = new SolidBrush(this.Selected ? StateGraphicSettings.SelectColor : StateGraphicSettings.BaseColor);
 
-            g.FillRectangle(new SolidBrush(this.Selected ? StateGraphicSettings.SelectBgColor : StateGraphicSettings.BaseBgColor), Pos.X, Pos.Y, GrabSize.Width, GrabSize.Height);
+            using (SolidBrush bgBrush = new SolidBrush(this.Selected ? StateGraphicSettings.SelectBgColor : StateGraphicSettings.BaseBgColor))
+                g.FillRectangle(bgBrush, Pos.X, Pos.Y, GrabSize.Width, GrabSize.Height);
 
             if (this.BaseInfo.Selected)
             {
@@ -442,7 +443,7 @@ namespace CPNStateTool
 
                 // A place with no tokens still uses one line, which matches the count made in the
                 // constructor.
-                if (j == 1)
+                if (item.second.Count == 0)
                 {
                     if (i++ >= this.numRoll)
                     {
@@ -454,6 +455,8 @@ namespace CPNStateTool
             }
 
             g.DrawString(s.ToString(), StateGraphicSettings.GraphicsFont, brush, new RectangleF(Pos.X + 2, Pos.Y + 1, GrabSize.Width - 17, GrabSize.Height - 2));
+            p.Dispose();
+            brush.Dispose();
         }
 
         public bool SpecialClick(System.Drawing.Point p)
@@ -639,13 +642,16 @@ namespace CPNStateTool
         {
             if (this.Visible)
             {
-                g.FillRectangle(new SolidBrush(this.Selected ? StateGraphicSettings.SelectBgColor : StateGraphicSettings.BaseBgColor), Pos.X, Pos.Y, this.GrabSize.Width, this.grabSize.Height);
-                g.DrawRectangle(new Pen(this.Selected ? StateGraphicSettings.SelectColor : StateGraphicSettings.BaseColor), Pos.X, Pos.Y, this.GrabSize.Width, this.grabSize.Height);
+                using (SolidBrush bgBrush = new SolidBrush(this.Selected ? StateGraphicSettings.SelectBgColor : StateGraphicSettings.BaseBgColor))
+                    g.FillRectangle(bgBrush, Pos.X, Pos.Y, this.GrabSize.Width, this.grabSize.Height);
+                using (Pen pen = new Pen(this.Selected ? StateGraphicSettings.SelectColor : StateGraphicSettings.BaseColor))
+                    g.DrawRectangle(pen, Pos.X, Pos.Y, this.GrabSize.Width, this.grabSize.Height);
 
-                g.DrawString(varText,
-                    StateGraphicSettings.GraphicsFont,
-                    new SolidBrush(this.Selected ? StateGraphicSettings.SelectColor : StateGraphicSettings.BaseColor),
-                    this.Pos.X, this.Pos.Y);
+                using (SolidBrush brush = new SolidBrush(this.Selected ? StateGraphicSettings.SelectColor : StateGraphicSettings.BaseColor))
+                    g.DrawString(varText,
+                        StateGraphicSettings.GraphicsFont,
+                        brush,
+                        this.Pos.X, this.Pos.Y);
             }
         }
 

@@ -539,9 +539,9 @@ namespace CPNStateTool
 				{
 					// Centres the state when any part of it is off screen. Example: width 800,
 					// grab width 100, zoom 2, Pos.X 1000 gives offsetX = -1000 + 350/2 = -825. The
-					// Y line also uses the grab width.
+					// Y line uses the grab height in the same way.
 					this.offsetX = - lastSelected.Pos.X + (int) Math.Round((canvasPanel.Width - lastSelected.GrabSize.Width) / zoomFactor) / 2;
-					this.offsetY = - lastSelected.Pos.Y + (int) Math.Round((canvasPanel.Height - lastSelected.GrabSize.Width) / zoomFactor) / 2;
+					this.offsetY = - lastSelected.Pos.Y + (int) Math.Round((canvasPanel.Height - lastSelected.GrabSize.Height) / zoomFactor) / 2;
 				}
 				// do seznamu vyber stav
 				allSelected.Add(lastSelected);
@@ -1183,10 +1183,10 @@ namespace CPNStateTool
 					if(Math.Abs(selectStart.X - p.X) >= StateGraphicSettings.GridSpace
 					   || Math.Abs(selectStart.Y - p.Y) >= StateGraphicSettings.GridSpace)
 					{
-						// The query is widened by the zoomed maximum grab size, so items starting
+						// The query is widened by the maximum grab size, so items starting
 						// left of or above the box that still overlap it are found.
-						foreach(IMovable m in c.GetItems(Math.Min(selectStart.X, p.X) - (int) Math.Round(zoomFactor * c.MaxGrabSize().Width),
-						                                 Math.Min(selectStart.Y, p.Y) - (int) Math.Round(zoomFactor * c.MaxGrabSize().Height),
+						foreach(IMovable m in c.GetItems(Math.Min(selectStart.X, p.X) - c.MaxGrabSize().Width,
+						                                 Math.Min(selectStart.Y, p.Y) - c.MaxGrabSize().Height,
 						                                 Math.Max(selectStart.X, p.X), Math.Max(selectStart.Y, p.Y)))
 						{
 							if(m.Visible && Math.Min(selectStart.Y, p.Y) <= m.Pos.Y + m.GrabSize.Height
@@ -1463,12 +1463,11 @@ namespace CPNStateTool
 				if(spaceOpener.ShowDialog() == DialogResult.OK)
 				{
 					c.Import(spaceOpener.FileName);
+					this.Text = "Stavový prostor - " + spaceOpener.FileName;
 				}
 				// endLoad also runs when the dialog was cancelled. It returns early unless the
 				// controller holds a computed space, and the list was already cleared above.
 				endLoad();
-
-				this.Text = "Stavový prostor - " + spaceOpener.FileName;
 			}
 			catch(ArgumentException aee)
 			{
@@ -1488,6 +1487,7 @@ namespace CPNStateTool
 				if(bmp != null)
 				{
 					bmp.Save(this.pictureSaver.FileName, ImageFormat.Png);
+					bmp.Dispose();
 				}
 			}
 		}
@@ -1519,6 +1519,7 @@ namespace CPNStateTool
 							// top-left tile.
 							printOffsetX = 0;
 							printOffsetY = 0;
+							this.printImage.Dispose();
 							this.printImage = null;
 						}
 					}

@@ -88,8 +88,9 @@ namespace CPNStateTool
                 var vyraz = new StringBuilder();
                 foreach (var id in states.Keys)
                 {
-                    // A token list whose size equals the current maximum is added, unless that
-                    // exact line is already listed, so each distinct value set appears once.
+                    // A token list whose size equals the current maximum is added, unless the
+                    // same values are already listed, so each distinct value set appears once,
+                    // with the first state that holds it.
                     if (mistoInfo[id].first == states[id].second.Count)
                     {
                         vyraz.Clear();
@@ -99,8 +100,10 @@ namespace CPNStateTool
                             vyraz.Append((vlozil ? String.Empty : ", ") + tmp);
                             vlozil = false;
                         }
+                        // Every listed value set starts after a tab and ends before its state.
+                        string hodnoty = "\t" + vyraz.ToString() + "   (ve stavu ";
                         vyraz.AppendLine("   (ve stavu " + w.StateNumber + ");");
-                        if (mistoInfo[id].second.IndexOf(vyraz.ToString()) < 0)
+                        if (("\t" + mistoInfo[id].second).IndexOf(hodnoty) < 0)
                         {
                             // Each new line is prefixed with two tabs, so it is indented under the
                             // previous line in the table.

@@ -628,6 +628,10 @@ namespace CPNStateTool
                             }
                             // displacing the cycling enumerators
                             int curr = actualInEnumerators.Length - 1;
+                            // A transition with no input arcs fires once per state.
+                            if (curr == -1)
+                                cycleInputs = true;
+                            else
                             // Same odometer step over the input enumerators; all combinations are
                             // tried when the leftmost runs out.
                             while (!actualInEnumerators[curr].MoveNext())

@@ -481,8 +481,8 @@ namespace CPNStateTool
             this.reportText = this.rep.MakeReport(this.CPNet, this.states, this.CPNetName);
 
             // A new state space starts a new history whose first entry, written by Changed, is the
-            // freshly computed layout.
-            this.history.Clear();
+            // freshly computed layout. The old list stays with the saved net for RenewInterruption.
+            this.history = new List<Stream>();
             this.histCounter = -1;
             this.Changed();
         }
@@ -694,14 +694,17 @@ namespace CPNStateTool
                         throw new IOException();
                     }
 
-                    this.reportText = w.ReadString();
-                    this.maxGrabSize = new Size(w.ReadInt32(), w.ReadInt32());
+                    // The report and grab size are kept only once the whole space has been read.
+                    string report = w.ReadString();
+                    Size grabSize = new Size(w.ReadInt32(), w.ReadInt32());
                     this.readItems(w);
+                    this.reportText = report;
+                    this.maxGrabSize = grabSize;
                 }
 
                 //notify a new state space is here
                 this.LoadCPN(null, null, null, null);
-                this.history.Clear();
+                this.history = new List<Stream>();
                 this.histCounter = -1;
                 this.Changed();
             }

@@ -61,11 +61,12 @@ namespace CPNStateTool {
 			if (other == null)
 				throw new ArgumentNullException();
 
-			// Begin states sort first and end states last; otherwise states sort by number.
-			if(this.IsBeginState() && !other.IsBeginState() || !this.IsEndState() && other.IsEndState())
-				return -1;
-			if(this.IsEndState() && !other.IsEndState() || !this.IsBeginState() && other.IsBeginState())
-				return 1;
+			// Begin states sort first and end states last; otherwise states sort by number. Being a
+			// begin state decides first, so a state that is both sorts with the begin states.
+			if(this.IsBeginState() != other.IsBeginState())
+				return this.IsBeginState() ? -1 : 1;
+			if(this.IsEndState() != other.IsEndState())
+				return this.IsEndState() ? 1 : -1;
 			return this.StateNumber.CompareTo(other.StateNumber);
 		}
 		public override string ToString() {
@@ -75,11 +76,9 @@ namespace CPNStateTool {
 		public IStateInfoText DetailText { get; private set; }
 
 		public bool ShownInRegion(Graphics g, Rectangle drawRegion, int offsetX, int offsetY, double zoomFactor) {
-			if (offsetX + pos.X > (int)Math.Round((double)drawRegion.Width / zoomFactor) + drawRegion.Left) {
-				if (offsetX + pos.X + (int)Math.Round(zoomFactor * this.GrabSize.Width) < drawRegion.Left && offsetY + pos.Y > (int)Math.Round((double)drawRegion.Height / zoomFactor) + drawRegion.Top)
-					return offsetY + pos.Y + (int)Math.Round(zoomFactor * this.GrabSize.Height) >= drawRegion.Top;
-			}
-			return true;
+			// The box, moved by the offsets and zoomed, must overlap the region in both directions.
+			return (offsetX + pos.X + this.GrabSize.Width) * zoomFactor >= drawRegion.Left && (offsetX + pos.X) * zoomFactor <= drawRegion.Right
+				&& (offsetY + pos.Y + this.GrabSize.Height) * zoomFactor >= drawRegion.Top && (offsetY + pos.Y) * zoomFactor <= drawRegion.Bottom;
 		}
 
 		public void Draw(Graphics g) {
@@ -111,6 +110,9 @@ namespace CPNStateTool {
 					new Point(pos.X + GrabSize.Width - 8, pos.Y + GrabSize.Height - 3),
 					new Point(pos.X + GrabSize.Width, pos.Y)
 				});
+			pen.Dispose();
+			brush.Dispose();
+			bgBrush.Dispose();
 		}
 		
 

@@ -161,6 +161,43 @@ namespace NorteNix.Tests
         }
     
         [Fact]
+        public void AnAbandonedComputationLeavesTheUndoHistoryOfTheSpaceShown()
+        {
+            WithWindow((window, c) =>
+            {
+                IStateInfo state = c.GetStates()[0];
+                Point from = state.Pos;
+                c.Move(from.X, from.Y, from.X + 40, from.Y);
+                c.Changed();
+                // a computation of the net again, abandoned as Přerušit abandons it
+                c.LoadCPN(Nets.Decision);
+                c.ComputeStates();
+                c.RenewInterruption();
+                Assert.Same(state, c.GetStates()[0]);
+                c.Change(true);
+                Assert.Equal(from, state.Pos);
+                c.Change(false);
+                Assert.Equal(from + new Size(40, 0), state.Pos);
+            });
+        }
+
+        [Fact]
+        public void ANetWhoseArcHasNoInscriptionIsReportedAndNotComputed()
+        {
+            string net = Nets.Temp("bez_napisu.cpn");
+            File.WriteAllText(net, File.ReadAllText(Nets.Decision).Replace("<text>x</text>\n      </annot>", "</annot>"));
+            WithWindow((window, c) =>
+            {
+                string message = null;
+                Ui.WithDialogs(() => Ui.Get<ToolStripMenuItem>(window, "openNetToolStripMenuItem").PerformClick(),
+                    Ui.FileName(net), box => { message = box.Text; box.DialogResult = DialogResult.OK; });
+                // the message that verification found errors, and the space shown stays
+                Assert.Equal("", message);
+                Assert.Equal(4, c.GetStates().Count);
+            });
+        }
+
+        [Fact]
         public void OpeningAFileThatIsNoSavedSpaceSaysSo()
         {
             WithWindow((window, c) =>

@@ -796,9 +796,9 @@ namespace NordaVan
                     this.AktualizaceHrany();
                 }
                 
-                // Crossings are recomputed only when the last point moved; a move of only the
-                // first point refreshes neighbours but not the start crossing.
-                if (zmena && i == this.vnitrniBody.Count - 1)
+                // Crossings are recomputed when the first or the last point moved, since they
+                // depend on those two.
+                if (zmena && (i == 0 || i == this.vnitrniBody.Count - 1))
                 {
                     this.NajdiSiPrusecik();
                 }

@@ -66,9 +66,8 @@ namespace NordaVan
         /// <returns>Hash.</returns>
         public override int GetHashCode()
         {
-            // The hash comes from object identity, not the name, so equal constants can have
-            // different hashes and hash-based collections will not treat them as the same key.
-            return base.GetHashCode();
+            // The hash comes from the name, as equality does.
+            return Nazev == null ? 0 : Nazev.GetHashCode();
         }
     }
 }

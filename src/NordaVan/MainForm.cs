@@ -609,6 +609,8 @@ namespace NordaVan
                 initButton.Enabled = false;
                 zNZMenuItem.Enabled = false; //vypnout
 
+                // Spustit evoluci is switched off, which stops its timer.
+                spustEvoluciButton.Checked = false;
                 if (interpret != null)
                 {
                     interpret.ObnovSit();

@@ -303,12 +303,11 @@ namespace NordaVan
 
                 foreach (string jmeno in Hodnoty.Keys)
                 {
-                    // An entry without '[' holds the name of another variable that gives its
-                    // value, so the looked-up key must itself be a key of Hodnoty, or the indexer
-                    // throws KeyNotFoundException and the dialog cannot close with OK.
+                    // An entry without '[' holds either the name of another variable that gives its
+                    // value, or a fixed value, which is kept as it is.
                     if (!Hodnoty[jmeno].Contains('['))
                     {
-                        temp.Add(jmeno, Hodnoty[Hodnoty[jmeno]]);
+                        temp.Add(jmeno, Hodnoty.ContainsKey(Hodnoty[jmeno]) ? Hodnoty[Hodnoty[jmeno]] : Hodnoty[jmeno]);
                     }
                     else
                     {

@@ -58,7 +58,8 @@ namespace NordaVan
         /// <returns></returns>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            // The hash comes from the name, as equality does.
+            return Nazev == null ? 0 : Nazev.GetHashCode();
         }
     }
 }

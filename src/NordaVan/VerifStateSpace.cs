@@ -640,8 +640,10 @@ namespace NordaVan
                     {
                         // The Kdyz value must be a colour of the condition variable's type,
                         // otherwise the condition can never hold.
+                        // An undeclared type has no colours, and the condition is reported.
                         IMnozinaBarev m = barvy.ZpristupniMnozinu(promenne.ZpristupniPromennou(hrana.Prom).Typ);
                         nalezena = false;
+                        if (m != null)
                         foreach (string s in m.Barvy)
                         {
                             if (s == hrana.Kdyz)

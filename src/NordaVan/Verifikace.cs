@@ -683,12 +683,13 @@ namespace NordaVan
            }
           else//pokud proměnná existuje a incidentně vstupuje do přechodu.. kontrola pokračuje uložením barvy pro test "když"
            {
-            // ZpristupniMnozinu returns null for an undeclared type, and in that case barva.Barvy
-            // throws.
+            // ZpristupniMnozinu returns null for an undeclared type, which has no colours, so the
+            // condition is reported.
             IMnozinaBarev barva = barvy.ZpristupniMnozinu(promenne.ZpristupniPromennou(hrana.Prom).Typ);
             nasel = false;
             // The Kdyz value must be a colour of the variable's type, otherwise the condition can
             // never be true.
+            if (barva != null)
             foreach (String str in barva.Barvy)
              {
               if (str == hrana.Kdyz)

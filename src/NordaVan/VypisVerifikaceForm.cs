@@ -171,10 +171,14 @@ namespace NordaVan
         /// <param name="e">Argumenty události.</param>
         protected override void OnFormClosing(FormClosingEventArgs e)
         {
-            // Closing is always cancelled and the form only hidden, so the same instance can be
-            // shown again; it is disposed only through its owner.
-            e.Cancel = true;
-            this.Visible = false;
+            // Closing by the user is cancelled and the form only hidden, so the same instance can
+            // be shown again; any other close, such as the application's end, goes on.
+            if (e.CloseReason == CloseReason.UserClosing)
+            {
+                e.Cancel = true;
+                this.Visible = false;
+            }
+            base.OnFormClosing(e);
         }
     }
 }

@@ -86,6 +86,20 @@ namespace NorteNix.Tests
                 IMisto p1 = Nets.Place(editor, "p1");
                 int x = p1.X, y = p1.Y;
 
+                // a guide drags the arc's first inner point that lies on it, and the arc's start
+                // follows that point
+                IHrana k = Nets.Transition(editor, "t1").VychoziHrany[0];
+                k.VnitrniBody = new System.Collections.Generic.List<VnitrniBod> { new VnitrniBod(new Point(250, 100)), new VnitrniBod(new Point(270, 60)) };
+                k.NajdiSiPrusecik();
+                Insert(editor, "vlozHVoditkoMenuItem_Click", 0, 100);
+                Mouse(editor, "Platno_MouseDown", MouseButtons.Right, 600, 100);
+                Mouse(editor, "Platno_MouseMove", MouseButtons.Right, 600, 150);
+                Mouse(editor, "Platno_MouseUp", MouseButtons.Right, 600, 200);
+                Assert.Equal(new Point(250, 200), k.VnitrniBody[0].Umisteni);
+                Point start = (Point)Ui.Call(k, "dejBodHrany", -1);
+                k.NajdiSiPrusecik();
+                Assert.Equal((Point)Ui.Call(k, "dejBodHrany", -1), start);
+
                 // an element is dragged with the right button
                 Mouse(editor, "Platno_MouseDown", MouseButtons.Right, x, y);
                 Mouse(editor, "Platno_MouseMove", MouseButtons.Right, x, y + 40);

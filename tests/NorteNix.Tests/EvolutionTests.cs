@@ -63,9 +63,40 @@ namespace NorteNix.Tests
                 Ui.Click(editor, "rPSMenuItem_Click");
                 Assert.Equal("||red", Markings(editor));
 
-                // back in Editace the net has the marking it had before the evolution
+                // back in Editace, with Spustit evoluci running, the net has the marking it had
+                // before the evolution, and the evolution's timer stops
+                Ui.Click(editor, "zNZMenuItem_Click");
+                Ui.Click(editor, "sEMenuItem_Click");
                 mode.SelectedIndex = 0;
                 Assert.Equal("red||", Markings(editor));
+                Assert.False(((Timer)Ui.Get(editor, "casovac")).Enabled);
+                Nets.Close(editor);
+            });
+        }
+
+        [Fact]
+        public void ControlledFiringTakesATokenPutOnAPlaceInEditace()
+        {
+            Ui.Run(() =>
+            {
+                var editor = Nets.Editor(Nets.Decision);
+                Nets.Place(editor, "p2").PridejZnacku("green");
+                ((ToolStripComboBox)Ui.Get(editor, "modComboBox")).SelectedIndex = 1;
+                Ui.Click(editor, "aPPMenuItem_Click");
+                ClickTransition(editor, "t1");
+                // d2 is given the token put on p2 before the evolution, not the one t1 put there
+                Ui.Click(editor, "kPPMenuItem_Click");
+                Ui.WithDialogs(() => ClickTransition(editor, "d2"), f =>
+                {
+                    Ui.Get<ListBox>(f, "lBPromenne").SelectedItem = "x";
+                    var values = Ui.Get<CheckedListBox>(f, "lBHodnoty");
+                    values.SetItemChecked(values.Items.IndexOf("green"), true);
+                    values.SelectedItem = "green";
+                    ((Button)Ui.Get(f, "okButton")).PerformClick();
+                });
+                Assert.DoesNotContain("green", Nets.Place(editor, "p2").Znacky);
+                Assert.Equal("|green|red", Markings(editor));
+                ((ToolStripComboBox)Ui.Get(editor, "modComboBox")).SelectedIndex = 0;
                 Nets.Close(editor);
             });
         }

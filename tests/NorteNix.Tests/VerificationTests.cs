@@ -32,15 +32,17 @@ namespace NorteNix.Tests
             });
         }
 
-        /// <summary>The errors of the test net after a change to it.</summary>
-        static string[] ErrorsAfter(Action<Form> change)
+        /// <summary>The errors of the test net after a change to it, as the editor's or the
+        /// state-space window's verification finds them.</summary>
+        static string[] ErrorsAfter(Action<Form> change, bool forStateSpace = false)
         {
             string[] errors = null;
             Ui.Run(() =>
             {
                 var editor = Nets.Editor(Nets.Decision);
                 change(editor);
-                errors = Verifikace.Kontrola(Nets.Net(editor), (IKolekceMnozinBarev)Ui.Get(editor, "barvy"),
+                errors = (forStateSpace ? (Func<ICPN, IKolekceMnozinBarev, IKolekcePromennych, IKolekceKonstant, Dictionary<string, char>, string[]>)VerifStateSpace.Kontrola : Verifikace.Kontrola)(
+                    Nets.Net(editor), (IKolekceMnozinBarev)Ui.Get(editor, "barvy"),
                     (IKolekcePromennych)Ui.Get(editor, "promenne"), (IKolekceKonstant)Ui.Get(editor, "konstanty"), new Dictionary<string, char>());
                 Nets.Close(editor);
             });
@@ -59,6 +61,10 @@ namespace NorteNix.Tests
                 ErrorsAfter(e => Nets.Transition(e, "d2").Druh = DruhPrechodu.standardni));
             Assert.Contains("Výraz elementární hrany p1 -> t1 nabývá neznámé hodnoty z.",
                 ErrorsAfter(e => Nets.Place(e, "p1").VychoziHrany[0].Var = "z"));
+            // a condition on a variable whose colour set is not declared can never hold
+            Action<Form> undeclared = e => ((IKolekcePromennych)Ui.Get(e, "promenne")).ZpristupniPromennou("x").Typ = "Nic";
+            Assert.Contains("Výraz rozhodovací hrany d2 -> p3 obsahuje nesplnitelnou podmínku.", ErrorsAfter(undeclared));
+            Assert.Contains("Výraz rozhodovací hrany d2 -> p3 obsahuje nesplnitelnou podmínku.", ErrorsAfter(undeclared, true));
         }
     }
 }

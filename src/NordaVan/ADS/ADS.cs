@@ -204,12 +204,11 @@ namespace NordaVan.ADS
         }
 
         /// <summary>
-        /// Equal sets (same Nazev) can get different hash codes, so these sets do not work as hash
-        /// keys.
+        /// The hash comes from the name, as equality does.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return Nazev == null ? 0 : Nazev.GetHashCode();
         }
     }
 }

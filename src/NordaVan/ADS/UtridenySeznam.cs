@@ -96,11 +96,11 @@ namespace NordaVan.ADS
             else
             {
                 UzelSeznamu<IComparable> pozice = this.posledni;
-                // The scan runs back from the end while the new item is smaller. Only a CompareTo
-                // result of exactly −1 moves it further back, and equal items stop the scan. Ties
-                // therefore keep insertion order. Example: inserting 4 into [1,3,5] stops at 3 and
+                // The scan runs back from the end while the new item is smaller, that is while
+                // CompareTo is negative, and equal items stop the scan. Ties therefore keep
+                // insertion order. Example: inserting 4 into [1,3,5] stops at 3 and
                 // lands between 3 and 5.
-                while (pozice != null && prvek.CompareTo(pozice.Prvek) == -1)
+                while (pozice != null && prvek.CompareTo(pozice.Prvek) < 0)
                 {
                     pozice = pozice.Predchozi;
                 }

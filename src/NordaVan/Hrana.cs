@@ -518,6 +518,7 @@ namespace NordaVan
             }
 
             gr.DrawLine(p, a, this.dejBodHrany(this.vnitrniBody.Count));
+            p.Dispose();
         }
         #endregion
 
@@ -991,6 +992,7 @@ namespace NordaVan
             // The arrow cap is set only for the last line, so only the target end gets the arrow.
             p.CustomEndCap = this.zakonceni;
             gr.DrawLine(p, a, this.dejBodHrany(this.vnitrniBody.Count));
+            p.Dispose();
         }
         /// <summary>
         /// Metoda, která vykreslí kolem hrany postupně slábnoucí zvýraznění.
@@ -1014,6 +1016,7 @@ namespace NordaVan
                 }
 
                 gr.DrawLine(p, a, this.dejBodHrany(this.vnitrniBody.Count));
+                p.Dispose();
             }
         }
 

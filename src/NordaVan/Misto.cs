@@ -57,11 +57,15 @@ namespace NordaVan {
         private void ZvyrazniJakoChybu(Graphics gr, Color barva) {
             Pen chybovePero = new Pen(barva, 3);
             chybovePero.Alignment = PenAlignment.Outset;
-            chybovePero.Brush = new SolidBrush(Color.FromArgb(200, barva));
+            Brush stetec = new SolidBrush(Color.FromArgb(200, barva));
+            chybovePero.Brush = stetec;
 
             // The outset ring sits just outside the place's outline, about one pixel beyond the
             // radius.
             gr.DrawEllipse(chybovePero, X - Polomer - 2, Y - Polomer - 2, 2 * (Polomer + 1) + 2, 2 * (Polomer + 1) + 2);
+            // The pen only refers to its brush, so the brush is released after the pen's last use.
+            chybovePero.Dispose();
+            stetec.Dispose();
         }
 
         [System.ComponentModel.Browsable(false)]
@@ -336,12 +340,15 @@ namespace NordaVan {
 			}
 
             if (Vyplnit) {
-                gr.FillEllipse(new SolidBrush(BarvaMista), X - Polomer, Y - Polomer, 2 * Polomer, 2 * Polomer);
+                using (Brush stetec = new SolidBrush(BarvaMista))
+                    gr.FillEllipse(stetec, X - Polomer, Y - Polomer, 2 * Polomer, 2 * Polomer);
             } else {
                 gr.FillEllipse(Brushes.White, X - Polomer, Y - Polomer, 2 * Polomer, 2 * Polomer);
             }
-            gr.DrawEllipse(new Pen(BarvaMista, 1), X - Polomer, Y - Polomer, 2 * Polomer, 2 * Polomer);
-            gr.DrawString(Nazev, pismo, new SolidBrush(BarvaPisma), X, Y, format);
+            using (Pen pero = new Pen(BarvaMista, 1))
+                gr.DrawEllipse(pero, X - Polomer, Y - Polomer, 2 * Polomer, 2 * Polomer);
+            using (Brush stetec = new SolidBrush(BarvaPisma))
+                gr.DrawString(Nazev, pismo, stetec, X, Y, format);
         }
 
         public void Zvyrazni(Graphics gr, Color barva) {
@@ -350,10 +357,13 @@ namespace NordaVan {
             // Seven rings spreading outward with alpha 255/i fade the highlight out; i=2 gives
             // alpha 127.
             for (int i = 1; i < 8; i++) {
-                pero.Brush = new SolidBrush(Color.FromArgb(255 / i, barva));
+                Brush stetec = new SolidBrush(Color.FromArgb(255 / i, barva));
+                pero.Brush = stetec;
 
                 gr.DrawEllipse(pero, X - i - Polomer - 1, Y - i - Polomer - 1, 2 * (Polomer + i) + 2, 2 * (Polomer + i) + 2);
+                stetec.Dispose();
             }
+            pero.Dispose();
         }
         
         public int CompareTo(object obj) {

@@ -56,8 +56,12 @@ namespace NordaVan
             Pen pero = new Pen(barva, 3);
             pero.Alignment = System.Drawing.Drawing2D.PenAlignment.Outset;
             // Setting the brush replaces the pen colour with the same colour at alpha 200.
-            pero.Brush = new SolidBrush(Color.FromArgb(200, barva));
+            Brush stetec = new SolidBrush(Color.FromArgb(200, barva));
+            pero.Brush = stetec;
             gr.DrawRectangle(pero, this.X - 1 - this.Sirka / 2 - 1, this.Y - 1 - this.Vyska / 2 - 1, this.Sirka + 4, this.Vyska + 4);
+            // The pen only refers to its brush, so the brush is released after the pen's last use.
+            pero.Dispose();
+            stetec.Dispose();
         }
 
         /// <summary>
@@ -418,7 +422,8 @@ namespace NordaVan
             }
             if (Vyplnit)
             {
-                gr.FillRectangle(new SolidBrush(this.BarvaPrechodu), this.X - this.Sirka / 2, this.Y - this.Vyska / 2, this.Sirka, this.Vyska);
+                using (Brush stetec = new SolidBrush(this.BarvaPrechodu))
+                    gr.FillRectangle(stetec, this.X - this.Sirka / 2, this.Y - this.Vyska / 2, this.Sirka, this.Vyska);
             }
             else
             {
@@ -426,9 +431,11 @@ namespace NordaVan
                 // beneath it shows through.
                 gr.FillRectangle(Brushes.White, this.X - this.Sirka / 2, this.Y - this.Vyska / 2, this.Sirka, this.Vyska);
             }
-            gr.DrawRectangle(new Pen(this.BarvaPrechodu, 1), this.X - this.Sirka / 2, this.Y - this.Vyska / 2, this.Sirka, this.Vyska);
+            using (Pen pero = new Pen(this.BarvaPrechodu, 1))
+                gr.DrawRectangle(pero, this.X - this.Sirka / 2, this.Y - this.Vyska / 2, this.Sirka, this.Vyska);
             // The label is centred on (X,Y) by the centre alignments set in the constructor.
-            gr.DrawString(Nazev, this.pismo, new SolidBrush(BarvaPisma), new PointF(this.X, this.Y), this.format);
+            using (Brush stetec = new SolidBrush(BarvaPisma))
+                gr.DrawString(Nazev, this.pismo, stetec, new PointF(this.X, this.Y), this.format);
 
         }
 
@@ -445,9 +452,12 @@ namespace NordaVan
             // 36), giving a halo that fades outward.
             for (int i = 1; i < 8; i++)
             {
-                pero.Brush = new SolidBrush(Color.FromArgb(255 / i, barva));
+                Brush stetec = new SolidBrush(Color.FromArgb(255 / i, barva));
+                pero.Brush = stetec;
                 gr.DrawRectangle(pero, this.X - i - this.Sirka / 2 - 1, this.Y - i - this.Vyska / 2 - 1, 2 * i + this.Sirka + 2, 2 * i + this.Vyska + 2);
+                stetec.Dispose();
             }
+            pero.Dispose();
         }
 
         /// <summary>

@@ -305,18 +305,20 @@ namespace NordaVan
             {
                 // The token background is filled before the string so the text stays visible on
                 // top of it.
-                gr.FillRectangle(new SolidBrush(Color.FromArgb(54, 219, 50)), X - velikost.Width / 2, Y - velikost.Height / 2, velikost.Width, velikost.Height);
+                using (Brush pozadi = new SolidBrush(Color.FromArgb(54, 219, 50)))
+                    gr.FillRectangle(pozadi, X - velikost.Width / 2, Y - velikost.Height / 2, velikost.Width, velikost.Height);
             }
 
+            using (Brush stetec = new SolidBrush(Barva))
             if (Vlastnik != null)
             {
-                gr.DrawString(Obsah, pismo, new SolidBrush(Barva), X - velikost.Width / 2, Y - velikost.Height / 2, format);
+                gr.DrawString(Obsah, pismo, stetec, X - velikost.Width / 2, Y - velikost.Height / 2, format);
             }
             else
             {
                 // Y marks the baseline area of the first line, so drawing starts one line height
                 // above Y.
-                gr.DrawString(Obsah, pismo, new SolidBrush(Barva), X, Y - velikost.Height / pocetRadku, format);
+                gr.DrawString(Obsah, pismo, stetec, X, Y - velikost.Height / pocetRadku, format);
             }
 
         }
@@ -340,7 +342,8 @@ namespace NordaVan
             // gives a fading glow.
             for (int i = 1; i < 8; i++)
             {
-                p.Brush = new SolidBrush(Color.FromArgb(255 / i, barva));
+                Brush stetec = new SolidBrush(Color.FromArgb(255 / i, barva));
+                p.Brush = stetec;
 
                 if (Vlastnik != null)
                 {
@@ -352,7 +355,10 @@ namespace NordaVan
                     gr.DrawRectangle(p, X - i, Y - i - velikost.Height / pocetRadku,
                                              2 * i + velikost.Width, 2 * i + velikost.Height);
                 }
+                // The pen only refers to its brush, so the brush is released after its last use.
+                stetec.Dispose();
             }
+            p.Dispose();
         }
 
         /// <summary>

@@ -126,7 +126,7 @@ namespace NordaVan
             // and alpha is 255/i.
             for (int i = 1; i < 8; i++)
             {
-                // A new Pen is created on each pass.
+                // A new Pen is created on each pass, and released after it.
                 Pen p = new Pen(Color.FromArgb(255 / i, barva), i + 2);
 
                 if (this.Horizontalni)
@@ -137,6 +137,7 @@ namespace NordaVan
                 {
                     gr.DrawLine(p, new Point(this.Souradnice, (int)gr.VisibleClipBounds.Top), new Point(this.Souradnice, (int)gr.VisibleClipBounds.Bottom));
                 }
+                p.Dispose();
 
             }
         }
